@@ -5,7 +5,6 @@
  */
 using System.Runtime.InteropServices;
 using System;
-using System.Web.Script.Serialization;
 using System.Windows.Forms;
 
 using Newtonsoft.Json;

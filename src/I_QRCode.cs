@@ -5,7 +5,6 @@
 using System.Runtime.InteropServices;
 using System;
 using System.IO;
-using System.Web.Script.Serialization;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
