@@ -1,4 +1,4 @@
-// A COM host's calls through I_EWayBill, with stubs/server.py on port 5080.
+// A COM host's calls, with stubs/server.py on port 5080.
 using System;
 using Microsoft.Win32;
 using EWayBill;
@@ -18,8 +18,8 @@ class Jobs
     var header = "{\"url\":\"http://127.0.0.1:5080\",\"gstin\":\"G\",\"username\":\"U\",\"password\":\"P\"}";
     var data = "{\"docNo\":\"1\",\"docDate\":\"D\",\"fromGstin\":\"F\",\"toGstin\":\"T\"}";
     Check(bill.ValidateHeader(header) && bill.ValidateJsonData(data) && !bill.ValidateHeader("{}") && !bill.ValidateJsonData("{}"));
-    Check(bill.GetEWayBillNo(header, data, 1));
-    var number = Registry.CurrentUser.OpenSubKey(@"Software\EWayBill\1").GetValue("ewayBillNo");
+    var number = bill.GetEWayBillNo(header, data, 1) ? Registry.GetValue(@"HKEY_CURRENT_USER\Software\EWayBill\1", "ewayBillNo", null) : null;
+    Check(number != null);
     Check(bill.GetEWayBillNo_tally(header, "{}", false, "{\"100\":\"No docNo\"}", 2) == "No docNo");
     var cancel = "{\"ewbNo\":" + number + "}";
     Check(bill.CancelEWayBill(header, cancel, 1) && !bill.CancelEWayBill(header, cancel, 1));
