@@ -13,7 +13,7 @@ using Microsoft.Win32;
 
 namespace EWayBill
 {
-  [InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("65A5B3BB-60A8-492D-9ED7-0842F9FFCC8B")]
+  [InterfaceType(ComInterfaceType.InterfaceIsIDispatch), Guid("2387D373-512B-496F-B612-95BDB4F2BD12")]
   public interface I_QRCode
   {
     string GenerateQRCode(string EWBNo, string Path, int Size, string OutputFormat);
